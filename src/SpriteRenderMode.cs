@@ -1,0 +1,7 @@
+namespace EasyMotion2D
+{
+	public enum SpriteRenderMode
+	{
+		None,
+	}
+}
