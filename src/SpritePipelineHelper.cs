@@ -78,6 +78,7 @@ namespace EasyMotion2D
 			// Layer changes are picked up once per frame, in LateUpdate.
 			if (gameObjectLayer != gameObject.layer)
 			{
+				primitiveGroup.RemoveFromLayer(gameObjectLayer);
 				gameObjectLayer = gameObject.layer;
 				primitiveGroup.layer = gameObjectLayer;
 				primitiveGroup.AddToLayer(gameObjectLayer);
@@ -102,7 +103,7 @@ namespace EasyMotion2D
 			ulong fullBit = 0;
 			ulong semiBit = 0;
 
-			uint invLayer = (gameObjectLayer > layerMask ? gameObjectLayer : 0) & 0xF; // clamp layer
+			uint invLayer = (gameObjectLayer > layerMask ? layerMask : gameObjectLayer) & 0xF; // clamp layer
 			uint invDepth = (depthInLayer) & depthInLayerMask; // clamp depth in layer
 
 			// Example: invLayer 2, invDepth 100 gives 2 * 64 + 100 * 0.0625 = 134.25.
