@@ -29,9 +29,9 @@ namespace EasyMotion2D
 
 			// Exact values then overwrite bins 0, 1024, 2048 and 3072, so quarter turns return
 			// exact 0 and ±1.
-			for (int i = 0; i < (360); i += 90)
+			for (int i = 0; i < degFull; i += 90)
 			{
-				float rad = 0.0174532925f * i;
+				float rad = Mathf.Deg2Rad * i;
 				sin_tbl[(int)(i * degToIndex) & SIN_MASK] = Mathf.Sin(rad);
 				cos_tbl[(int)(i * degToIndex) & SIN_MASK] = Mathf.Cos(rad);
 			}

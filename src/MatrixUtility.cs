@@ -14,7 +14,7 @@ namespace EasyMotion2D
 		/// </summary>
 		public static void TRSS(ref Matrix4x4 mat, ref Vector2 pos, float rotation, ref Vector2 scale, ref Vector2 shear)
 		{
-			float rad = 0.0174532924f * rotation;
+			float rad = Mathf.Deg2Rad * rotation;
 			float cos_theta = MathUtility.Cos(rad);
 			float cos_theta_prime = cos_theta;
 			float sin_theta = MathUtility.Sin(rad);

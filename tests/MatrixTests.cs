@@ -92,7 +92,7 @@ namespace EasyMotion2D.Tests
 			Assert.Equal(new[] { 5f, 6f }, new[] { table.m03, table.m13 });
 			Assert.Equal(Filled(7), With2D(table, Filled(7)));
 
-			float rad = 0.0174532924f * 30;
+			float rad = Mathf.Deg2Rad * 30;
 			MatrixUtility.TRSS(ref fromCosSin, ref pos, ref scale, ref shear, MathUtility.Cos(rad), MathUtility.Sin(rad));
 			Assert.Equal(table, fromCosSin);
 		}
