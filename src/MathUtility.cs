@@ -23,8 +23,8 @@ namespace EasyMotion2D
 			for (int i = 0; i < SIN_COUNT; i++)
 			{
 				// Each entry samples the centre of its bin.
-				sin_tbl[i] = (float)Mathf.Sin(((float)(i + 0.5f) / SIN_COUNT) * radFull);
-				cos_tbl[i] = (float)Mathf.Cos(((float)(i + 0.5f) / SIN_COUNT) * radFull);
+				sin_tbl[i] = Mathf.Sin(((i + 0.5f) / SIN_COUNT) * radFull);
+				cos_tbl[i] = Mathf.Cos(((i + 0.5f) / SIN_COUNT) * radFull);
 			}
 
 			// Exact values then overwrite bins 0, 1024, 2048 and 3072, so quarter turns return
