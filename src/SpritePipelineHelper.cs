@@ -103,21 +103,21 @@ namespace EasyMotion2D
 			ulong fullBit = 0;
 			ulong semiBit = 0;
 
-			uint invLayer = (gameObjectLayer > layerMask ? layerMask : gameObjectLayer) & 0xF; // clamp layer
-			uint invDepth = (depthInLayer) & depthInLayerMask; // clamp depth in layer
+			uint clampedLayer = (gameObjectLayer > layerMask ? layerMask : gameObjectLayer) & 0xF; // clamp layer
+			uint clampedDepth = (depthInLayer) & depthInLayerMask; // clamp depth in layer
 
-			// Example: invLayer 2, invDepth 100 gives 2 * 64 + 100 * 0.0625 = 134.25.
-			preCalcZ = invLayer * 64 + invDepth * depthTick; // Z = (#L * (1024/16)) + (#D * (1/16))
+			// Example: clampedLayer 2, clampedDepth 100 gives 2 * 64 + 100 * 0.0625 = 134.25.
+			preCalcZ = clampedLayer * 64 + clampedDepth * depthTick; // Z = (#L * (1024/16)) + (#D * (1/16))
 															// (0~16)       (0~64)	   (0~1024)  (0~64)
 
 			ulong oid = ((uint)instanceID) & oidMask;
 
 			// Layer and depth are stored as mask minus value, so a higher value gives a lower key;
-			// invDepth 1023 stores 0.
+			// clampedDepth 1023 stores 0.
 			fullBit =
 				((1ul << 63)) // default fully opaque flag
-				| (ulong)(layerMask - invLayer) << layerBitOffset // 4bits (0~15) inverse layer, ordering front to back
-				| (ulong)(depthInLayerMask - invDepth) << zBitOffset // 10bit (0~1023) inverse z, ordering front to back
+				| (ulong)(layerMask - clampedLayer) << layerBitOffset // 4bits (0~15) inverse layer, ordering front to back
+				| (ulong)(depthInLayerMask - clampedDepth) << zBitOffset // 10bit (0~1023) inverse z, ordering front to back
 				| (ulong)(oid) << instanceIDBitOffset // 26bit (0~67108863) instanceID, ordering by texture
 				| (ulong)(semiBit) << renderModeBitOffset // semiTransparent flag
 				;
