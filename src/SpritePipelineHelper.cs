@@ -100,11 +100,10 @@ namespace EasyMotion2D
 
 		internal ulong precalcKey(uint gameObjectLayer, uint depthInLayer, SpriteRenderMode renderMode, bool applyLayerToZ)
 		{
-			ulong fullBit = 0;
 			ulong semiBit = 0;
 
-			uint clampedLayer = (gameObjectLayer > layerMask ? layerMask : gameObjectLayer) & 0xF; // clamp layer
-			uint clampedDepth = (depthInLayer) & depthInLayerMask; // clamp depth in layer
+			uint clampedLayer = (gameObjectLayer > layerMask ? layerMask : gameObjectLayer) & layerMask; // clamp layer
+			uint clampedDepth = depthInLayer & depthInLayerMask; // clamp depth in layer
 
 			// Example: clampedLayer 2, clampedDepth 100 gives 2 * 64 + 100 * 0.0625 = 134.25.
 			preCalcZ = clampedLayer * 64 + clampedDepth * depthTick; // Z = (#L * (1024/16)) + (#D * (1/16))
@@ -114,15 +113,13 @@ namespace EasyMotion2D
 
 			// Layer and depth are stored as mask minus value, so a higher value gives a lower key;
 			// clampedDepth 1023 stores 0.
-			fullBit =
-				((1ul << 63)) // default fully opaque flag
+			return
+				(1ul << semiTransparentOffset) // default fully opaque flag
 				| (ulong)(layerMask - clampedLayer) << layerBitOffset // 4bits (0~15) inverse layer, ordering front to back
 				| (ulong)(depthInLayerMask - clampedDepth) << zBitOffset // 10bit (0~1023) inverse z, ordering front to back
-				| (ulong)(oid) << instanceIDBitOffset // 26bit (0~67108863) instanceID, ordering by texture
-				| (ulong)(semiBit) << renderModeBitOffset // semiTransparent flag
+				| oid << instanceIDBitOffset // 26bit (0~67108863) instanceID, ordering by texture
+				| semiBit << renderModeBitOffset // semiTransparent flag
 				;
-
-			return fullBit;
 		}
 
 		/// <summary>
@@ -131,15 +128,13 @@ namespace EasyMotion2D
 		/// </summary>
 		internal ulong calcSortKey(ulong texId, uint subLayer)
 		{
-			ulong tex = 0;
 			unchecked
 			{
-				tex = preCalcKey
-					| (((63ul - subLayer) << subLayerBitOffset)) // 6bits (0~63) inverse subLayer, ordering front to back
+				return preCalcKey
+					| ((63ul - subLayer) << subLayerBitOffset) // 6bits (0~63) inverse subLayer, ordering front to back
 					| (texId & texMask) // 13bits (0x0~0x1FFF) textureID, ordering by texture
 					;
 			}
-			return tex;
 		}
 	}
 }
